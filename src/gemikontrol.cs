@@ -384,7 +384,7 @@ public Image fill;
 	public void menugonder(){
 
 		Application.LoadLevel ("Menu");
-		AdmobVNTIS_Interstitial.reklamac = true;
+		reklam.reklamac = true;
 	}
 	/// <summary>
 	/// A replay costs 2 energy, and without enough energy it goes to the menu instead. reklamkac
@@ -406,7 +406,7 @@ public Image fill;
 				}
 			}else{
 				PlayerPrefs.SetInt ("reklamkac", 0);
-				AdmobVNTIS_Interstitial.reklamac = true;
+				reklam.reklamac = true;
 				if(kacenerji>=2){
 					int yeniener = kacenerji - 2;
 				PlayerPrefs.SetInt ("enerji", yeniener);

@@ -11,7 +11,6 @@ public class reklam : MonoBehaviour {
 	void Start () {
 		if (reklamac) {
 						reklamac  = false;
-						AI = new AdmobVNTIS_Interstitial ();
 						AI.showInterstitial ();	
 				}
 	}
@@ -22,7 +21,6 @@ public class reklam : MonoBehaviour {
 		Debug.Log ("reklam" + AI.GetComponent<AdmobVNTIS_Interstitial> ().ShowInterstitialOnLoad);
 		if (reklamac) {
 						reklamac  = false;
-						AI = new AdmobVNTIS_Interstitial ();
 						AI.showInterstitial ();	
 				}
 	}
