@@ -36,7 +36,7 @@ public class robotcontrol : MonoBehaviour {
 				// later.
 				if(rb.velocity.y == 0 ){
 					if(rb.velocity.x == 0&&alimkontrol==false&& gemikontrol.yolcu==false){
-						alimkontrol = false;
+						alimkontrol = true;
 						halaoradami = true;
 						Invoke ("robotalindi",2.0f);
 					
@@ -53,8 +53,10 @@ public class robotcontrol : MonoBehaviour {
 	}
 	/// <summary>
 	/// OnCollisionExit2D clears halaoradami, so leaving within the 2 s cancels the pickup.
+	/// alimkontrol keeps one pickup pending until it resolves here.
 	/// </summary>
 	public void robotalindi(){
+		alimkontrol = false;
 		if(halaoradami == true){
 	
 		Debug.Log ("robot alınıtor");

@@ -148,6 +148,10 @@ public class GameTests {
 		string[] shown = Level ("touch robot1 1", "wait 2", "look");
 		Assert.Contains ("robot1", shown);
 		Assert.DoesNotContain ("park1", shown);
+
+		// Only a rest's own 2 s count, not calls that an earlier rest queued; a cancelled robot can still be taken.
+		Assert.Contains ("robot1", Play ("touch robot1 1.5", "wait 0.6", "touch robot1 1", "look"));
+		Assert.DoesNotContain ("robot1", Play ("wait 2", "touch robot1 3", "look"));
 	}
 
 	[Fact]
